@@ -1,0 +1,109 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+
+public class adsManager{
+	
+	private static adsManager instance;
+	
+	private BannerView banner;
+	private InterstitialAd interstitial;
+
+	private adsManager()
+	{
+	}
+
+	public static adsManager Instance
+	{
+		get 
+		{
+			if (instance == null) 
+			{
+				instance = new adsManager();
+			}
+			return instance;
+
+		}
+                            
+	}
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	// Update is called once per frame
+	void Update () {
+	}
+
+
+
+	public void intializeAllAds()
+	{
+		RequestAdmob ();
+		RequestInterstitial ();
+		initializeAppLovin ();
+		
+	}
+
+	public void RequestAdmob()
+	{
+		Debug.Log ("admob is shwoing");
+
+		string id = "ca-app-pub-0000000000000000/0000000000";
+
+		// Create a 320x50 banner at the top of the screen.
+		banner = new BannerView(id, AdSize.Banner, AdPosition.Top);
+		// Create an empty ad request.
+		AdRequest request = new AdRequest.Builder().Build();
+		// Load the banner with the request.
+		banner.LoadAd(request);
+		banner.Show ();
+	}
+
+	public void RequestInterstitial()
+	{
+		Debug.Log ("admob interstitial is showing");
+
+		string id = "ca-app-pub-0000000000000000/1111111111";
+		interstitial = new InterstitialAd (id);
+		AdRequest request = new AdRequest.Builder().Build();
+		interstitial.LoadAd (request);
+	}
+
+	public void visibleAdmob()
+	{
+		banner.Show ();
+	}
+	public void hideAdmob()
+	{
+		banner.Hide ();
+	}
+
+	public void showAdmobIntertitial()
+	{
+
+		interstitial.Show ();
+
+	}
+
+	public void showleadBoltIntertitial()
+	{
+
+	}//showleadBoltIntertitial
+
+
+
+	//app lovin
+
+
+	private void initializeAppLovin()
+	{
+		AppLovin.InitializeSdk ();
+	}
+
+	public void showAppLovin()
+	{
+		AppLovin.ShowInterstitial ();
+	}
+
+
+}
