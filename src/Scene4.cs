@@ -462,7 +462,7 @@ public class Scene4 : MonoBehaviour
 						isCaptureStarted = true;
 						print ("inside pic");
 						picCount++;
-						string filePath = "ScreenShot" + picCount + ".png";
+						string filePath = imageStr = "ScreenShot" + picCount + ".png";
 
 						Application.CaptureScreenshot (filePath);
 						

@@ -138,7 +138,7 @@ public class StoveItems : MonoBehaviour {
 		items[count].SetActive(false);
 		GameObject.Find("Positiveplus").GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(delay);
-		if(count < items.Length)
+		if(count < items.Length - 1)
 		{ 
 			count++;
 			Debug.Log ("count" + count);

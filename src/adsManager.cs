@@ -75,7 +75,7 @@ public class adsManager{
 	}
 	public void hideAdmob()
 	{
-		banner.Hide ();
+		if (banner != null) banner.Hide ();
 	}
 
 	public void showAdmobIntertitial()

@@ -1,0 +1,6 @@
+/// <summary>
+/// How Scene4.GetScreenshot takes the picture.
+/// </summary>
+public enum CaptureMethod {
+	AppCapture_Synch
+}

@@ -1,0 +1,17 @@
+// Stand-in for PlayerPrefsX, the PlayerPrefs extension: booleans kept as 1 or 0 in PlayerPrefs.
+using UnityEngine;
+
+public class PlayerPrefsX {
+
+	public static bool GetBool (string name) {
+		return PlayerPrefs.GetInt (name) == 1;
+	}
+
+	public static bool GetBool (string name, bool defaultValue) {
+		return PlayerPrefs.HasKey (name) ? GetBool (name) : defaultValue;
+	}
+
+	public static void SetBool (string name, bool value) {
+		PlayerPrefs.SetInt (name, value ? 1 : 0);
+	}
+}
