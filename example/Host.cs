@@ -58,10 +58,16 @@ public static class Host {
 		Engine.RunFor (seconds);
 	}
 
-	/// <summary>A button of the scene, pressed: its message goes to the scene's script.</summary>
+	/// <summary>A button of the scene, pressed: its message goes to the scene's script, and a
+	/// frame runs.</summary>
 	public static void Tap (string message, object value = null) {
-		Scenes.Script.SendMessage (message, value);
+		Send (message, value);
 		Engine.Frame ();
+	}
+
+	/// <summary>A button's message, within the frame: a button may send more than one.</summary>
+	public static void Send (string message, object value = null) {
+		Scenes.Script.SendMessage (message, value);
 	}
 
 	/// <summary>Presses the pointer at a point of the world, then lets it go.</summary>

@@ -491,13 +491,13 @@ public class Scene4 : MonoBehaviour
 
 				// The buttons are hidden so they do not appear in the capture. GetScreenshot turns
 				// them back on.
-				SaveScreenshot (Application.dataPath + "/screen2.png");
 				fbbtn.SetActive (false);
 				screenshotBtn.SetActive (false);
 				finalSceneEatBtn.SetActive (false);
 				replaybtn.SetActive (false);
 				Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.InversedLarge);
 				Handheld.StartActivityIndicator ();
+				SaveScreenshot (Application.dataPath + "/screen2.png");
 		}
 
 		public void SaveScreenshot (string filePath)
