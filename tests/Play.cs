@@ -1,4 +1,5 @@
 // Helpers for the tests: each test starts the game through the host, as the example does.
+using System;
 using System.Linq;
 using Soomla.Store;
 using UnityEngine;
@@ -25,6 +26,14 @@ public abstract class Play {
 		Application.LoadLevel (level);
 		Engine.Frame ();
 		Engine.Frame ();
+	}
+
+	/// <summary>Runs frames until done holds, for at most the given time.</summary>
+	protected static bool Within (float seconds, Func<bool> done) {
+		for (float t = 0; t < seconds && !done (); t += Engine.FrameTime) {
+			Engine.Frame ();
+		}
+		return done ();
 	}
 
 	protected static int Count (string line) {
