@@ -11,6 +11,7 @@ public static class Host {
 	public static readonly List<string> Log = new List<string> (), Exceptions = new List<string> ();
 	public static bool Echo;
 	public static readonly string[] PurchaseIDs = { "remove_ads", "all_flavours", "unlock_all" };
+	static readonly string folder = Directory.CreateTempSubdirectory ("game-").FullName;
 
 	static Host () {
 		Application.logMessageReceived += (text, stackTrace, type) => {
@@ -25,7 +26,7 @@ public static class Host {
 		};
 	}
 
-	/// <summary>Starts the game as a new process would, in a new folder under the temporary
+	/// <summary>Starts the game as a new process would, in an emptied folder under the temporary
 	/// folder, and runs it into the title; newInstall also clears what PlayerPrefs kept.</summary>
 	public static void Boot (bool newInstall = true) {
 		Engine.Reset ();
@@ -37,7 +38,7 @@ public static class Host {
 		}
 		Log.Clear ();
 		Exceptions.Clear ();
-		string folder = Directory.CreateTempSubdirectory ("game-").FullName;
+		Directory.Delete (folder, true);
 		if (string.IsNullOrEmpty (Environment.GetEnvironmentVariable ("TEMP"))) {
 			Environment.SetEnvironmentVariable ("TEMP", folder);
 		}

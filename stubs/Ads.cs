@@ -8,7 +8,7 @@ namespace GoogleMobileAds.Api {
 		public static readonly AdSize Banner = new AdSize ();
 	}
 
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Top }
 
 	public class AdRequest {
 		public class Builder {

@@ -45,10 +45,6 @@ namespace UnityEngine {
 			}
 			return copy;
 		}
-
-		public override string ToString () {
-			return name;
-		}
 	}
 
 	public sealed class GameObject : Object {

@@ -20,10 +20,6 @@ namespace UnityEngine {
 		public static Vector3 Scale (Vector3 a, Vector3 b) {
 			return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z);
 		}
-
-		public override string ToString () {
-			return "(" + x + ", " + y + ", " + z + ")";
-		}
 	}
 
 	public struct Quaternion {
@@ -33,7 +29,7 @@ namespace UnityEngine {
 	public struct Color {
 		public float r, g, b, a;
 
-		public Color (float r, float g, float b, float a = 1) {
+		public Color (float r, float g, float b, float a) {
 			this.r = r;
 			this.g = g;
 			this.b = b;
@@ -59,13 +55,11 @@ namespace UnityEngine {
 	}
 
 	public struct Ray {
-		public Vector3 origin, direction;
+		public Vector3 origin;
 	}
 
 	public struct RaycastHit {
 		public Transform transform;
-		public Collider collider;
-		public Vector3 point;
 	}
 
 	public class Collider : Component {
@@ -96,9 +90,7 @@ namespace UnityEngine {
 					&& c.bounds.min.x <= ray.origin.x && ray.origin.x <= c.bounds.max.x
 					&& c.bounds.min.y <= ray.origin.y && ray.origin.y <= c.bounds.max.y)
 				.OrderBy (c => c.bounds.min.z).FirstOrDefault ();
-			hitInfo = hit == null ? new RaycastHit () : new RaycastHit {
-				transform = hit.transform, collider = hit, point = new Vector3 (ray.origin.x, ray.origin.y, hit.bounds.min.z)
-			};
+			hitInfo = new RaycastHit { transform = hit?.transform };
 			return hit != null;
 		}
 	}
@@ -129,7 +121,7 @@ namespace UnityEngine {
 		}
 
 		public Ray ScreenPointToRay (Vector3 position) {
-			return new Ray { origin = ScreenToWorldPoint (new Vector3 (position.x, position.y)), direction = new Vector3 (0, 0, 1) };
+			return new Ray { origin = ScreenToWorldPoint (new Vector3 (position.x, position.y)) };
 		}
 	}
 
