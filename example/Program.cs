@@ -23,9 +23,11 @@ public static class Program {
 
 		Step ("the store: remove the ads, then back");
 		Host.Tap ("storeBtn");
+		Host.RunFor (1);
 		Host.Tap ("buyItem", 2);
 		Console.WriteLine (Flag (AppConstants.UNLOCK_REMOVEADS));
 		Host.Tap ("backBtn");
+		Host.RunFor (1);
 		Host.Tap ("resstoreBtn");
 
 		Step ("the links");
@@ -38,6 +40,7 @@ public static class Program {
 		Host.RunFor (1.5f);
 		Host.RunFor (6.5f);
 		Host.Tap ("Levels", 9);
+		Host.RunFor (1);
 		Host.Tap ("backBtn");
 		Host.RunFor (6.5f);
 		Host.Send ("Levels", 5);
