@@ -27,7 +27,7 @@ public static class Program {
 		Host.Tap ("buyItem", 2);
 		Console.WriteLine (Flag (AppConstants.UNLOCK_REMOVEADS));
 		Host.Tap ("backBtn");
-		Host.RunFor (1);
+		Host.RunFor (3.5f);
 		Host.Tap ("resstoreBtn");
 
 		Step ("the links");
