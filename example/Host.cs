@@ -39,9 +39,6 @@ public static class Host {
 		Log.Clear ();
 		Exceptions.Clear ();
 		Directory.Delete (folder, true);
-		if (string.IsNullOrEmpty (Environment.GetEnvironmentVariable ("TEMP"))) {
-			Environment.SetEnvironmentVariable ("TEMP", folder);
-		}
 		Directory.SetCurrentDirectory (Directory.CreateDirectory (Path.Combine (folder, "game")).FullName);
 		Engine.SceneLoader = Scenes.Load;
 

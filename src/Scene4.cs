@@ -512,30 +512,26 @@ public class Scene4 : MonoBehaviour
 				Texture2D screenshot = null;
 				
 				if (method == CaptureMethod.AppCapture_Synch) {
-						// The counter gives each capture its own temp file, for example
-						// DonutShop0.png and then DonutShop1.png, so a later capture never reuses
-						// an earlier name.
-						string path = Environment.GetEnvironmentVariable ("TEMP") + "/DonutShop" + tempFileCount + ".png";
-						tempFileCount++;
-						Application.CaptureScreenshot (path);
-						// The request reads back the PNG that CaptureScreenshot was asked to write
-						// just above. The empty loop blocks until the request reports done, so
-						// LoadImageIntoTexture always runs on a finished request.
-						WWW image = new WWW ("file://" + path.Replace (Path.DirectorySeparatorChar.ToString (), "/"));
+						// CaptureScreenshot writes its file only at the end of the frame, so the main
+						// camera draws the screen as it is now, with the buttons hidden, into a render
+						// texture that is read back at once.
+						RenderTexture target = new RenderTexture (Screen.width, Screen.height, 24);
+						Camera.main.targetTexture = target;
+						Camera.main.Render ();
+						RenderTexture.active = target;
 						// RGB24 has no alpha channel, so the saved PNG is opaque at screen size.
 						screenshot = new Texture2D (Screen.width, Screen.height, TextureFormat.RGB24, false);
-						while (!image.isDone)
-								;
-						image.LoadImageIntoTexture (screenshot);
+						screenshot.ReadPixels (new Rect (0, 0, Screen.width, Screen.height), 0, 0);
+						screenshot.Apply ();
+						RenderTexture.active = null;
+						Camera.main.targetTexture = null;
+						Destroy (target);
 						Handheld.StopActivityIndicator ();
 						fbbtn.SetActive (true);
 						screenshotBtn.SetActive (true);
 						finalSceneEatBtn.SetActive (true);
 						replaybtn.SetActive (true);
 			StartCoroutine (openfolder());
-						// The temp PNG is deleted only after its pixels have been copied into the
-						// texture. The returned Texture2D does not depend on the file.
-						File.Delete(path);
 						return screenshot;
 				}
 		return null;

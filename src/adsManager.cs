@@ -50,6 +50,8 @@ public class adsManager{
 
 		string id = "ca-app-pub-0000000000000000/0000000000";
 
+		// The banner of an earlier request is destroyed, so that banners don't pile up on screen.
+		if (banner != null) banner.Destroy ();
 		// Create a 320x50 banner at the top of the screen.
 		banner = new BannerView(id, AdSize.Banner, AdPosition.Top);
 		// Create an empty ad request.
@@ -64,6 +66,7 @@ public class adsManager{
 		Debug.Log ("admob interstitial is showing");
 
 		string id = "ca-app-pub-0000000000000000/1111111111";
+		if (interstitial != null) interstitial.Destroy ();
 		interstitial = new InterstitialAd (id);
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd (request);
@@ -80,9 +83,12 @@ public class adsManager{
 
 	public void showAdmobIntertitial()
 	{
-
-		interstitial.Show ();
-
+		// An interstitial that is still loading is shown once it has loaded.
+		if (interstitial.IsLoaded ()) {
+			interstitial.Show ();
+		} else {
+			interstitial.OnAdLoaded += (sender, args) => interstitial.Show ();
+		}
 	}
 
 	public void showleadBoltIntertitial()

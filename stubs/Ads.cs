@@ -1,5 +1,7 @@
 // Stand-ins for Google Mobile Ads (GoogleMobileAds.Api) and the AppLovin SDK: they keep and print
-// what is loaded, shown and hidden; nothing goes to the network.
+// what is loaded, shown, hidden and destroyed; nothing goes to the network. An interstitial has
+// loaded at the end of the frame in which it was asked for; Live counts the ad views not destroyed.
+using System;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api {
@@ -19,11 +21,13 @@ namespace GoogleMobileAds.Api {
 	}
 
 	public class BannerView {
+		public static int Live { get; private set; }
 		readonly string adUnitId;
-		bool loaded, shown;
+		bool loaded, shown, destroyed;
 
 		public BannerView (string adUnitId, AdSize adSize, AdPosition position) {
 			this.adUnitId = adUnitId;
+			Live++;
 		}
 
 		public void LoadAd (AdRequest request) {
@@ -39,8 +43,16 @@ namespace GoogleMobileAds.Api {
 			Set (false);
 		}
 
+		public void Destroy () {
+			if (!destroyed) {
+				destroyed = true;
+				Live--;
+				Debug.Log ("Ads: banner destroyed");
+			}
+		}
+
 		void Set (bool visible) {
-			if (loaded && shown != visible) {
+			if (loaded && !destroyed && shown != visible) {
 				shown = visible;
 				Debug.Log ("Ads: banner " + (visible ? "shown" : "hidden"));
 			}
@@ -48,21 +60,41 @@ namespace GoogleMobileAds.Api {
 	}
 
 	public class InterstitialAd {
+		public static int Live { get; private set; }
+		public event EventHandler<EventArgs> OnAdLoaded;
 		readonly string adUnitId;
-		bool loaded;
+		bool loaded, destroyed;
 
 		public InterstitialAd (string adUnitId) {
 			this.adUnitId = adUnitId;
+			Live++;
 		}
 
 		public void LoadAd (AdRequest request) {
-			loaded = true;
-			Debug.Log ("Ads: interstitial " + adUnitId + " loaded");
+			Engine.endOfFrame.Add (() => {
+				if (!destroyed) {
+					loaded = true;
+					Debug.Log ("Ads: interstitial " + adUnitId + " loaded");
+					OnAdLoaded?.Invoke (this, EventArgs.Empty);
+				}
+			});
+		}
+
+		public bool IsLoaded () {
+			return loaded && !destroyed;
 		}
 
 		public void Show () {
-			if (loaded) {
+			if (IsLoaded ()) {
 				Debug.Log ("Ads: interstitial shown");
+			}
+		}
+
+		public void Destroy () {
+			if (!destroyed) {
+				destroyed = true;
+				Live--;
+				Debug.Log ("Ads: interstitial destroyed");
 			}
 		}
 	}

@@ -123,6 +123,8 @@ public class DecorateTests : Play {
 		Decorate ();
 		Host.Tap ("screenshot");
 		Assert.True (File.Exists ("ScreenShot1.png"));
+		Engine.Frame ();
+		Assert.Equal ("Handheld: activity indicator stopped", Host.Log.FindLast (l => l.StartsWith ("Handheld")));
 		Host.Tap ("screenshot");
 		Assert.True (File.Exists ("ScreenShot2.png"));
 	}
@@ -137,7 +139,6 @@ public class DecorateTests : Play {
 		MemoryStream pixels = new MemoryStream ();
 		new ZLibStream (new MemoryStream (png, 41, png.Length - 53), CompressionMode.Decompress).CopyTo (pixels);
 		Assert.Equal ((800 * 3 + 1) * 480, pixels.Length);
-		Assert.Empty (Directory.GetFiles (Environment.GetEnvironmentVariable ("TEMP"), "DonutShop*"));
 		Assert.All (new[] { "fbbtn", "screenshotBtn", "finalSceneEatBtn", "replaybtn" }, b => Assert.NotNull (Find (b)));
 		Assert.Equal ("Handheld: activity indicator stopped", Host.Log.FindLast (l => l.StartsWith ("Handheld")));
 		Host.RunFor (2.1f);

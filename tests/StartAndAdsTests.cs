@@ -1,3 +1,4 @@
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -23,7 +24,7 @@ public class StartAndAdsTests : Play {
 	public void EveryScreenShowsItsAdWhileAdsAreNotRemoved () {
 		Boot ();
 		Assert.Equal ("Ads: banner shown", Host.Log.Find (l => l.StartsWith ("Ads: banner s")));
-		int shown = Count (Interstitial);
+		int shown = Count (Interstitial), banners = BannerView.Live, interstitials = InterstitialAd.Live;
 		Go (2);
 		Go (6);
 		Go (3);
@@ -33,6 +34,9 @@ public class StartAndAdsTests : Play {
 		Assert.Equal (1, Count ("AppLovin: interstitial shown"));
 		Host.Tap ("replayBtnPressed");
 		Assert.Equal (shown + 4, Count (Interstitial));
+		Engine.Frame ();
+		Assert.Equal (shown + 5, Count (Interstitial));
+		Assert.Equal (new[] { banners, interstitials }, new[] { BannerView.Live, InterstitialAd.Live });
 	}
 
 	[Fact]

@@ -242,6 +242,7 @@ namespace UnityEngine {
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine> ();
 		internal static readonly List<Object> destroyQueue = new List<Object> ();
+		internal static readonly List<Action> endOfFrame = new List<Action> ();
 		internal static int pendingLevel = -1;
 
 		/// <summary>Builds the scene of the given build index; called at the end of the frame in
@@ -252,6 +253,7 @@ namespace UnityEngine {
 			objects.Clear ();
 			coroutines.Clear ();
 			destroyQueue.Clear ();
+			endOfFrame.Clear ();
 			pendingLevel = -1;
 			Time.time = 0;
 			Time.frameCount = 0;
@@ -292,6 +294,11 @@ namespace UnityEngine {
 				}
 			}
 			coroutines.RemoveAll (c => c.done);
+			List<Action> due = new List<Action> (endOfFrame);
+			endOfFrame.Clear ();
+			foreach (Action a in due) {
+				Invoke (() => { a (); return null; });
+			}
 			foreach (Object o in destroyQueue.ToList ()) {
 				Object.DestroyImmediate (o);
 			}

@@ -47,11 +47,14 @@ namespace UnityEngine {
 			Debug.Log ("OpenURL: " + url);
 		}
 
-		/// <summary>Writes the screen, a blank picture here, as a PNG; a relative name is taken from
-		/// where the game runs.</summary>
+		/// <summary>Writes the screen, a blank picture here, as a PNG at the end of the frame; a
+		/// relative name is taken from where the game runs.</summary>
 		public static void CaptureScreenshot (string filename) {
-			Directory.CreateDirectory (Path.GetDirectoryName (Path.GetFullPath (filename)));
-			File.WriteAllBytes (filename, new Texture2D (Screen.width, Screen.height).EncodeToPNG ());
+			string path = Path.GetFullPath (filename);
+			Engine.endOfFrame.Add (() => {
+				Directory.CreateDirectory (Path.GetDirectoryName (path));
+				File.WriteAllBytes (path, new Texture2D (Screen.width, Screen.height).EncodeToPNG ());
+			});
 		}
 	}
 
@@ -131,6 +134,12 @@ namespace UnityEngine {
 			this.height = height;
 		}
 
+		/// <summary>Copies pixels of the active render texture, blank here as the screen is, so the
+		/// texture's pixels stay as they are.</summary>
+		public void ReadPixels (Rect source, int destX, int destY) { }
+
+		public void Apply () { }
+
 		/// <summary>A black RGB picture of the texture's size.</summary>
 		public byte[] EncodeToPNG () {
 			MemoryStream png = new MemoryStream ();
@@ -169,21 +178,11 @@ namespace UnityEngine {
 		}
 	}
 
-	/// <summary>Reads file:// addresses only; the file is read when the request is made.</summary>
-	public class WWW {
-		readonly byte[] bytes;
+	/// <summary>A texture that a camera draws into; ReadPixels reads the active one.</summary>
+	public class RenderTexture : Object {
+		public static RenderTexture active;
 
-		public WWW (string url) {
-			bytes = File.ReadAllBytes (url.Substring ("file://".Length));
-		}
-
-		public bool isDone { get { return true; } }
-
-		/// <summary>Takes the PNG's size, as Unity resizes the texture to the picture.</summary>
-		public void LoadImageIntoTexture (Texture2D texture) {
-			texture.width = BinaryPrimitives.ReadInt32BigEndian (bytes.AsSpan (16));
-			texture.height = BinaryPrimitives.ReadInt32BigEndian (bytes.AsSpan (20));
-		}
+		public RenderTexture (int width, int height, int depth) { }
 	}
 
 	public enum AndroidActivityIndicatorStyle { DontShow, Large, InversedLarge, Small, InversedSmall }

@@ -100,9 +100,21 @@ namespace UnityEngine {
 		public static int height { get { return 480; } }
 	}
 
+	public struct Rect {
+		public float x, y, width, height;
+
+		public Rect (float x, float y, float width, float height) {
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
+	}
+
 	/// <summary>An orthographic camera looking along z.</summary>
 	public class Camera : Behaviour {
 		public float orthographicSize = 5;
+		public RenderTexture targetTexture;
 
 		public static Camera main {
 			get { return Engine.objects.Where (o => o.tag == "MainCamera" && o.activeInHierarchy).Select (o => o.GetComponent<Camera> ()).FirstOrDefault (); }
@@ -119,6 +131,9 @@ namespace UnityEngine {
 			Vector3 c = transform.position;
 			return new Vector3 (((position.x - c.x) / halfWidth + 1) * Screen.width / 2, ((position.y - c.y) / orthographicSize + 1) * Screen.height / 2, position.z - c.z);
 		}
+
+		/// <summary>Draws what the camera sees into targetTexture; nothing is drawn here.</summary>
+		public void Render () { }
 
 		public Ray ScreenPointToRay (Vector3 position) {
 			return new Ray { origin = ScreenToWorldPoint (new Vector3 (position.x, position.y)) };
