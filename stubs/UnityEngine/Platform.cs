@@ -126,8 +126,8 @@ namespace UnityEngine {
 	public enum TextureFormat { RGB24 }
 
 	public class Texture2D : Object {
-		public int width { get; internal set; }
-		public int height { get; internal set; }
+		public int width { get; }
+		public int height { get; }
 
 		public Texture2D (int width, int height, TextureFormat format = TextureFormat.RGB24, bool mipmap = false) {
 			this.width = width;

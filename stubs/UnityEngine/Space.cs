@@ -100,15 +100,9 @@ namespace UnityEngine {
 		public static int height { get { return 480; } }
 	}
 
+	/// <summary>Only passed to ReadPixels, which reads nothing from it here.</summary>
 	public struct Rect {
-		public float x, y, width, height;
-
-		public Rect (float x, float y, float width, float height) {
-			this.x = x;
-			this.y = y;
-			this.width = width;
-			this.height = height;
-		}
+		public Rect (float x, float y, float width, float height) { }
 	}
 
 	/// <summary>An orthographic camera looking along z.</summary>
