@@ -33,24 +33,24 @@ public class GameManager {
 			return instance;
 		}
 	}
-	public IEnumerator particleFunc(GameObject particlsysm)
+	public IEnumerator particleFunc(GameObject particles)
 	{
-		iTween.MoveTo(particlsysm,iTween.Hash("x",-1.91f, "y",-6.83f, "time",1f,"easeType","linear"));
+		iTween.MoveTo(particles,iTween.Hash("x",-1.91f, "y",-6.83f, "time",1f,"easeType","linear"));
 		// Waits 0.6 s while each move takes 1 s, so each new tween starts before the last
 		// finishes.
 		yield return new WaitForSeconds(0.6f);
-		iTween.MoveTo(particlsysm,iTween.Hash("x",5.53f, "y",0.61f, "time",1f,"easeType","linear"));
+		iTween.MoveTo(particles,iTween.Hash("x",5.53f, "y",0.61f, "time",1f,"easeType","linear"));
 		yield return new WaitForSeconds(0.6f);
-		iTween.MoveTo(particlsysm,iTween.Hash("x",-1.91f, "y",-6.83f, "time",1f,"easeType","linear"));
+		iTween.MoveTo(particles,iTween.Hash("x",-1.91f, "y",-6.83f, "time",1f,"easeType","linear"));
 
 	}
 	public IEnumerator showDialgue()
 	{
 		// Buttons are collected once and the same array is re-enabled at the end, so buttons
 		// created during the wait stay as they are.
-		tk2dButton[] obj = GameObject.Find("Scene1").GetComponentsInChildren<tk2dButton>();
-		foreach (tk2dButton joint in obj) {
-			joint.enabled=false;
+		tk2dButton[] buttons = GameObject.Find("Scene1").GetComponentsInChildren<tk2dButton>();
+		foreach (tk2dButton button in buttons) {
+			button.enabled=false;
 		}
 		GameObject.Find("blacksheet").GetComponent<SpriteRenderer>().enabled=false;
 		// The collider stays on while the sprite is hidden, so the invisible sheet catches taps
@@ -64,8 +64,8 @@ public class GameManager {
 		yield return new WaitForSeconds(1f);
 		iTween.MoveTo(GameObject.Find("Character"),iTween.Hash("x",0.1226158f, "y",9.17f,"islocal",true,"time",0.1f,"easeType","linear"));	
 		
-		foreach (tk2dButton joint in obj) {
-			joint.enabled=true;
+		foreach (tk2dButton button in buttons) {
+			button.enabled=true;
 		}
 	}
 }
