@@ -14,7 +14,7 @@ public class Scene4 : MonoBehaviour
 		bool isDialogueDisable, pizzaBakingStarted, isPizzaDone, isCheese, startEating, isCaptureStarted;
 		public GameObject bakingBg, scrollBar, sideorder, sideorderBtn, fbbtn, replaybtn, screenshotBtn, finalSceneEatBtn;
 		string sauceTypes = "circle";
-		int picCount, temp = 1, tempSauce = 1, tempShape = 1, tempFileCount;
+		int picCount, itemNo = 1, tempSauce = 1, tempShape = 1, tempFileCount;
 		float inc = 0.5f;
 		int count = 1;
 
@@ -110,16 +110,15 @@ public class Scene4 : MonoBehaviour
 						// fade these sprites with the treat.
 						if (hit.transform.name.Contains ("dummyRect") && dialgueCategory == "topping (") {
 							GameObject.Find ("Pointer").GetComponent<MeshRenderer> ().enabled = false;
-							GameObject temp_arrow;
-							temp_arrow = new GameObject ("item" + count++);
-							temp_arrow.AddComponent<tk2dSprite> ();
-							temp_arrow.GetComponent<tk2dSprite> ().Collection = GameObject.Find ("wafer").GetComponent<tk2dSprite> ().Collection;	
-							temp_arrow.GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + temp + ")");
-							temp_arrow.GetComponent<tk2dSprite> ().SortingOrder = 14;
-							temp_arrow.tag = "custom";
+							GameObject topping = new GameObject ("item" + count++);
+							topping.AddComponent<tk2dSprite> ();
+							topping.GetComponent<tk2dSprite> ().Collection = GameObject.Find ("wafer").GetComponent<tk2dSprite> ().Collection;	
+							topping.GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + itemNo + ")");
+							topping.GetComponent<tk2dSprite> ().SortingOrder = 14;
+							topping.tag = "custom";
 							// Depth 150 places the spawned topping that far in front of the
 							// camera, at the click point.
-							temp_arrow.transform.localPosition = Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 150f));
+							topping.transform.localPosition = Camera.main.ScreenToWorldPoint (new Vector3 (Input.mousePosition.x, Input.mousePosition.y, 150f));
 						}
 						if (hit.transform.name.Contains ("rect") && islickingStart) {
 							print ("insid scene4 burger");
@@ -233,22 +232,22 @@ public class Scene4 : MonoBehaviour
 				iTween.MoveTo (GameObject.Find ("next"), iTween.Hash ("y", -4.2f, "islocal", true, "easeType", iTween.EaseType.easeInOutBounce, "time", 0.1f));
 				iTween.MoveTo (GameObject.Find ("prev"), iTween.Hash ("y", -4.2f, "islocal", true, "easeType", iTween.EaseType.easeInOutBounce, "time", 0.1f));
 
-				temp = k;
+				itemNo = k;
 			
 				isDialogueDisable = true;
 				if (dialgueCategory == "cone (") {
 						GameObject.Find ("Cone").GetComponent<MeshRenderer> ().enabled = true;
-						GameObject.Find ("Cone").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + temp + ")");
+						GameObject.Find ("Cone").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + itemNo + ")");
 			
 				}
 		if (dialgueCategory == "wafer (") {
 						GameObject.Find ("wafer").GetComponent<MeshRenderer> ().enabled = true;
-						GameObject.Find ("wafer").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + temp + ")");
+						GameObject.Find ("wafer").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + itemNo + ")");
 
 				}
 		if (dialgueCategory == "biscuit (") {
 						GameObject.Find ("biscuit").GetComponent<MeshRenderer> ().enabled = true;
-						GameObject.Find ("biscuit").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + temp + ")");
+						GameObject.Find ("biscuit").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + itemNo + ")");
 				
 				}	
 
@@ -261,7 +260,7 @@ public class Scene4 : MonoBehaviour
 				}
 		if (dialgueCategory == "candy (") {
 						GameObject.Find ("candy").GetComponent<MeshRenderer> ().enabled = true;
-						GameObject.Find ("candy").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + temp + ")");
+						GameObject.Find ("candy").GetComponent<tk2dSprite> ().SetSprite (dialgueCategory + itemNo + ")");
 				}
 
 				// Tweens on the panels are paused before the quick move up, so a slide-in that is
@@ -409,13 +408,13 @@ public class Scene4 : MonoBehaviour
 						yield return new WaitForSeconds (.7f);
 						// Each "cheese" object starts from scale zero and grows over 2 s as the
 						// melted sprite. isCheese is cleared first, so this happens once.
-						GameObject[] go1 = GameObject.FindGameObjectsWithTag ("cheese");
-						foreach (GameObject enemy in go1) {
-								enemy.transform.localScale = new Vector3 (0f, 0f, 0f);
-								enemy.GetComponent<tk2dSprite> ().Collection = GameObject.Find ("PizzaCheese").GetComponent<tk2dSprite> ().Collection;
-								enemy.GetComponent<tk2dSprite> ().SetSprite ("meltedcheese_03");
-								iTween.ScaleTo (enemy, iTween.Hash ("x", 1f, "y", 1f, "z", 1f, "easeType", iTween.EaseType.linear, "time", 2f));
-								enemy.GetComponent<tk2dSprite> ().SortingOrder = 15;
+						GameObject[] cheeses = GameObject.FindGameObjectsWithTag ("cheese");
+						foreach (GameObject cheese in cheeses) {
+								cheese.transform.localScale = new Vector3 (0f, 0f, 0f);
+								cheese.GetComponent<tk2dSprite> ().Collection = GameObject.Find ("PizzaCheese").GetComponent<tk2dSprite> ().Collection;
+								cheese.GetComponent<tk2dSprite> ().SetSprite ("meltedcheese_03");
+								iTween.ScaleTo (cheese, iTween.Hash ("x", 1f, "y", 1f, "z", 1f, "easeType", iTween.EaseType.linear, "time", 2f));
+								cheese.GetComponent<tk2dSprite> ().SortingOrder = 15;
 						}
 				}
 				StartCoroutine (changeOpacity (0.01f));
@@ -567,9 +566,9 @@ public class Scene4 : MonoBehaviour
 				if (valueLick <= 2.5f) {
 						valueLick -= inc;
 						obj.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, valueLick);
-						GameObject[] customSprite = GameObject.FindGameObjectsWithTag ("custom");
-						foreach (GameObject obj1 in customSprite) {
-								obj1.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, valueLick);
+						GameObject[] customSprites = GameObject.FindGameObjectsWithTag ("custom");
+						foreach (GameObject custom in customSprites) {
+								custom.GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, valueLick);
 						}
 				}
 		}
