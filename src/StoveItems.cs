@@ -110,7 +110,7 @@ public class StoveItems : MonoBehaviour {
 		obj.GetComponent<tk2dSpriteAnimator>().AnimationCompleted = onAnimationCompleted;
 	}
 
-	void onAnimationCompleted(tk2dSpriteAnimator obj1 , tk2dSpriteAnimationClip obj2)
+	void onAnimationCompleted(tk2dSpriteAnimator animator , tk2dSpriteAnimationClip clip)
 	{
 		this.updateBowlMaterials();
 	}
@@ -183,9 +183,9 @@ public class StoveItems : MonoBehaviour {
 		Destroy(obj.GetComponent<BoxCollider>());
 	}
 
-	void blinking(GameObject obj1)
+	void blinking(GameObject obj)
 	{
-		iTween.ScaleTo(obj1, iTween.Hash("x", 1.1f,"y",1.1f, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.pingPong, "time", 0.4f));
+		iTween.ScaleTo(obj, iTween.Hash("x", 1.1f,"y",1.1f, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.pingPong, "time", 0.4f));
 	}
 	
 	IEnumerator callDialogue()
