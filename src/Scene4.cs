@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using System.IO;
-using System;
 
 public class Scene4 : MonoBehaviour
 {
@@ -14,7 +12,7 @@ public class Scene4 : MonoBehaviour
 		bool isDialogueDisable, pizzaBakingStarted, isPizzaDone, isCheese, startEating, isCaptureStarted;
 		public GameObject bakingBg, scrollBar, sideorder, sideorderBtn, fbbtn, replaybtn, screenshotBtn, finalSceneEatBtn;
 		string sauceTypes = "circle";
-		int picCount, itemNo = 1, tempSauce = 1, tempShape = 1, tempFileCount;
+		int picCount, itemNo = 1, tempSauce = 1, tempShape = 1;
 		float inc = 0.5f;
 		int count = 1;
 
